@@ -21,9 +21,9 @@ namespace BeldaZa
                             // i counts from 1, so this skips the folder and program name.
                             if (i >= 3)
                             {
-                                // Extra arguments are appended unquoted, each followed by a space:
-                                // "x" and "y" give "x y ".
-                                proc.StartInfo.Arguments += item + " ";
+                                // Extra arguments are handed on one by one, as given, spaces and quotes
+                                // included.
+                                proc.StartInfo.ArgumentList.Add(item);
                             }
                         }
                     }

@@ -12,9 +12,9 @@ namespace BeldaZa.Tests
         public void StartsFileInFolderWithArgumentsAndReturnsItsExitCode()
         {
             var folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "s.sh"), "pwd > out\necho \"$@\" >> out\nexit 7\n");
-            Xunit.Assert.Equal(7, Run(folder, "sh", "s.sh", "a", "b"));
-            Xunit.Assert.Equal(folder + "\na b\n", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "out")));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "s.sh"), "pwd > out\nprintf \"[%s]\" \"$@\" >> out\nexit 7\n");
+            Xunit.Assert.Equal(7, Run(folder, "sh", "s.sh", "a b", "\"c\""));
+            Xunit.Assert.Equal(folder + "\n[a b][\"c\"]", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "out")));
         }
 
         [Xunit.Fact]
